@@ -1,0 +1,10 @@
+namespace Com.Google.Android.Gms.Common.Api
+{
+	/// <summary>
+	/// Any API result that carries a Status.
+	/// </summary>
+	public interface Result
+	{
+		Status getStatus();
+	}
+}

@@ -1,0 +1,19 @@
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	/// <summary>
+	/// Player engagement and spending figures as the service reports them.
+	/// </summary>
+	public interface PlayerStats
+	{
+		float getAverageSessionLength();
+		float getChurnProbability();
+		int getDaysSinceLastPlayed();
+		int getNumberOfPurchases();
+		int getNumberOfSessions();
+		float getSessionPercentile();
+		float getSpendPercentile();
+		float getSpendProbability();
+		float getHighSpenderProbability();
+		float getTotalSpendNext28Days();
+	}
+}
