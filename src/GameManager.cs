@@ -175,18 +175,17 @@ public class GameManager : MonoBehaviour
         }
         currentQuestion = usableQuestions[currentQuestionIndex];
         factText.text = currentQuestion.fact;
-        // The label swap means the button matching the truth reads "Správně" in the text, and the
-        // other reads "Špatně".
+        // The button matching the truth reads "Správně", the other reads "Špatně".
         if (currentQuestion.isTrue)
         {
-            TrueAnswerText.text = "Špatně";
-            FalseAnswerText.text = "Správně";
+            TrueAnswerText.text = "Správně";
+            FalseAnswerText.text = "Špatně";
 
         }
         else
         {
-            FalseAnswerText.text = "Špatně";
-            TrueAnswerText.text = "Správně";
+            FalseAnswerText.text = "Správně";
+            TrueAnswerText.text = "Špatně";
 
         }
     }

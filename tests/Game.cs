@@ -37,14 +37,6 @@ public sealed class Game : IDisposable
         Screen = Read();
     }
 
-    /// <summary>
-    /// The log (standard error), complete once the player has ended.
-    /// </summary>
-    public string Log
-    {
-        get { return log.ToString(); }
-    }
-
     public string Tap(string name)
     {
         process.StandardInput.WriteLine(name);
@@ -52,11 +44,14 @@ public sealed class Game : IDisposable
     }
 
     /// <summary>
-    /// Looks the shown fact up in the questions file and taps the right or the wrong answer.
+    /// Looks the shown fact up in the questions file, taps the right or the wrong answer and gives
+    /// the button tapped.
     /// </summary>
     public string Answer(bool right)
     {
-        return Tap(Fact().isTrue == right ? "true" : "false");
+        string button = Fact().isTrue == right ? "true" : "false";
+        Tap(button);
+        return button;
     }
 
     public Question Fact()
@@ -73,12 +68,18 @@ public sealed class Game : IDisposable
     }
 
     /// <summary>
-    /// Ends the input, as a closed terminal would, and waits for the player to end.
+    /// Ends the input, as a closed terminal would, waits for the player to end and gives its log.
     /// </summary>
-    public void Dispose()
+    public string End()
     {
         process.StandardInput.Close();
         process.WaitForExit();
+        return log.ToString();
+    }
+
+    public void Dispose()
+    {
+        End();
     }
 
     private string Read()
