@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 
 /// <summary>
 /// The player started as its own process in a working directory of its own (a new one by default),
@@ -57,6 +58,14 @@ public sealed class Game : IDisposable
     public Question Fact()
     {
         return Questions.Single(question => question.fact == Value("fact"));
+    }
+
+    /// <summary>
+    /// The scene of the last screen printed.
+    /// </summary>
+    public string Scene()
+    {
+        return Regex.Match(Screen, "== (\\w+) ==", RegexOptions.RightToLeft).Groups[1].Value;
     }
 
     /// <summary>
