@@ -47,6 +47,10 @@ public static class Player
 
     private static void Load(int buildIndex)
     {
+        if (objects != null)
+        {
+            Call("OnDestroy");
+        }
         SceneManager.requestedBuildIndex = -1;
         SceneManager.activeBuildIndex = buildIndex;
         objects = new List<GameObject>();

@@ -447,6 +447,12 @@ public class GameManager : MonoBehaviour
         interstitial.LoadAd(request);
     }
 
+    // Each reload requests a new interstitial, so the old one is released with its scene.
+    void OnDestroy()
+    {
+        interstitial.Destroy();
+    }
+
 
 
     /// <summary>

@@ -40,6 +40,11 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("[interstitial ad " + adUnitId + "]");
             loaded = false;
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 
     public class AdFailedToLoadEventArgs : EventArgs
