@@ -298,7 +298,7 @@ public class GameManager : MonoBehaviour
         });
 
         //count percentange
-        PercentageScore = (int)(((float)CurrentScore / (float)CurrentAnswers)*100);
+        PercentageScore = (int)(((float)CurrentScore / CurrentAnswers)*100);
 
         // Called after CountStats has updated the streak and totals, so the thresholds see the new
         // values.

@@ -256,9 +256,8 @@ public class StatsManager : MonoBehaviour
         {
             return 50;
         }
-        float percentage = (float)correct / (float)total * 100f;
-        int result = (int)percentage;
-        return result;
+        float percentage = (float)correct / total * 100f;
+        return (int)percentage;
     }
 
     /// <summary>
