@@ -302,7 +302,7 @@ public class GameManager : MonoBehaviour
 
         // Called after CountStats has updated the streak and totals, so the thresholds see the new
         // values.
-        ChceckAchievements();
+        CheckAchievements();
 
         //musi se po kazde odpovedi prekonfigurovat usablequestion, trochu slozity cyklus
         usableQuestions.Remove(currentQuestion);
@@ -354,7 +354,7 @@ public class GameManager : MonoBehaviour
     /// Each threshold is checked on its own, so a streak of 25 reports the 5, 10 and 25
     /// achievements again on every answer.
     /// </summary>
-    public void ChceckAchievements()
+    public void CheckAchievements()
     {
         if(GameManager.CorrectAnswersInRow >= 10)
         {
